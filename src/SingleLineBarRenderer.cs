@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using Syncfusion.Windows.Forms;
 using Syncfusion.Drawing;
-using Syncfusion.Windows.Forms.Grid;
 using System.Windows.Forms;
 
 namespace Syncfusion.Windows.Forms.Tools.XPMenus
