@@ -130,6 +130,7 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
                     if (visible)
                     {
                         limitedRect = true;
+                        limitedSpace = true;
                     }
                     visible = false;
                     

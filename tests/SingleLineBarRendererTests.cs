@@ -55,4 +55,28 @@ public class SingleLineBarRendererTests
 		Assert.Equal( 2 + ( 56 - height ) / 2, At( renderer, 0 ).Bounds.Y );
 		Assert.Empty( renderer.InvisibleBarItems );
 	}
+
+	[Fact]
+	public void HidesAndListsItemsThatHaveNoRoom()
+	{
+		control.Add( "New" );
+		BarItem hidden = control.Add( "Hid" );
+		control.Bar.HiddenItems.Add( hidden );
+		control.Add( "Gone" ).Visible = false;
+		BarItem wide = control.Add( "A much wider caption" );
+		BarItem last = control.Add( "Cut" );
+		SingleLineBarRenderer renderer = LaidOut( 1000, 30 );
+		renderer.Bounds = new RectangleF( 0, 0, At( renderer, 0 ).Bounds.Right + At( renderer, 4 ).Bounds.Width + 1, 30 );
+		renderer.ComputeBarItemPositions( control );
+
+		Assert.True( At( renderer, 0 ).Visible );
+		Assert.False( At( renderer, 3 ).Visible );
+		Assert.True( At( renderer, 4 ).Visible );
+		Assert.Equal( new object[] { hidden, wide }, renderer.InvisibleBarItems.ToArray() );
+
+		control.Bar.AllowItemsReorderOnShrunk = false;
+		renderer.ComputeBarItemPositions( control );
+		Assert.False( At( renderer, 4 ).Visible );
+		Assert.Equal( new object[] { hidden, wide, last }, renderer.InvisibleBarItems.ToArray() );
+	}
 }
