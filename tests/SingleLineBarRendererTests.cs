@@ -1,3 +1,5 @@
+using System;
+using System.Collections;
 using System.Drawing;
 using Syncfusion.Drawing;
 using Syncfusion.Windows.Forms.Tools.XPMenus;
@@ -18,6 +20,30 @@ class TestControl : IBarControl, IGraphicsProvider
 		BarItem item = new BarItem { Text = text };
 		Bar.Items.Add( item );
 		return item;
+	}
+}
+
+/// <summary>
+/// A subclass that narrows the display area and records item 1 after each layout.
+/// </summary>
+class NarrowRenderer : SingleLineBarRenderer
+{
+	public float Cut;
+	public ArrayList Seen = new ArrayList();
+
+	public NarrowRenderer( IBarControl parent ) : base( parent )
+	{
+	}
+
+	protected override RectangleF CorrectDisplayBounds( RectangleF bounds )
+	{
+		bounds.Width -= Cut;
+		return bounds;
+	}
+
+	public override void AfterComputeBarItemPositions( IGraphicsProvider gp )
+	{
+		Seen.Add( ( (IBarItemRenderer) BarItemRenderers[1] ).Visible );
 	}
 }
 
@@ -78,5 +104,104 @@ public class SingleLineBarRendererTests
 		renderer.ComputeBarItemPositions( control );
 		Assert.False( At( renderer, 4 ).Visible );
 		Assert.Equal( new object[] { hidden, wide, last }, renderer.InvisibleBarItems.ToArray() );
+	}
+
+	[Fact]
+	public void MirrorsTheLayoutWhenRightToLeft()
+	{
+		control.IsRightToLeft = true;
+		control.Add( "New" );
+		control.Add( "Open" );
+		BarItem wide = control.Add( "A much wider caption" );
+		SingleLineBarRenderer renderer = LaidOut( 1000, 30 );
+
+		Assert.Equal( 1000, At( renderer, 0 ).Bounds.Right );
+		Assert.Equal( At( renderer, 0 ).Bounds.X, At( renderer, 1 ).Bounds.Right );
+		Assert.True( At( renderer, 2 ).Visible );
+
+		renderer.Bounds = new RectangleF( 0, 0, 1000 - At( renderer, 1 ).Bounds.X, 30 );
+		renderer.ComputeBarItemPositions( control );
+		Assert.True( At( renderer, 1 ).Visible );
+		Assert.False( At( renderer, 2 ).Visible );
+		Assert.Equal( new object[] { wide }, renderer.InvisibleBarItems.ToArray() );
+	}
+
+	[Fact]
+	public void MeasuresThePreferredSize()
+	{
+		control.Add( "New" );
+		control.Bar.GroupBeginnings.Add( control.Add( "Open" ) );
+		BarItem hidden = control.Add( "Cut" );
+		hidden.Visible = false;
+		control.Bar.GroupBeginnings.Add( hidden );
+		control.Add( "Paste" );
+		SingleLineBarRenderer renderer = new SingleLineBarRenderer( control );
+		SizeF first = At( renderer, 0 ).GetPreferredSize( control );
+		float drawn = 2 + first.Width + At( renderer, 1 ).GetPreferredSize( control ).Width + At( renderer, 3 ).GetPreferredSize( control ).Width;
+		float height = Math.Max( 22, 4 + first.Height );
+
+		SizeF size = SizeF.Empty;
+		renderer.GetPreferredSize( control, ref size );
+		Assert.Equal( new SizeF( Math.Max( 10, 2 + first.Width ), height ), size );
+
+		foreach( BarManager manager in new BarManager[] { null, new MainFrameBarManager(), new BarManager() } )
+		{
+			hidden.Manager = manager;
+			int gaps = manager != null && manager.GetType() == typeof( BarManager ) ? 1 : 2;
+			size = new SizeF( 1, 1 );
+			renderer.GetPreferredSize( control, ref size );
+			Assert.Equal( new SizeF( drawn + gaps * 6, height ), size );
+
+			renderer.Bounds = new RectangleF( 0, 0, 1000, 30 );
+			renderer.ComputeBarItemPositions( control );
+			Assert.Equal( At( renderer, 1 ).Bounds.Right + ( gaps - 1 ) * 6, At( renderer, 3 ).Bounds.X );
+		}
+
+		hidden.Image = new Bitmap( 1, 1 );
+		hidden.ImageSize = new Size( 64, 64 );
+		size = new SizeF( 1, 1 );
+		renderer.GetPreferredSize( control, ref size );
+		Assert.Equal( 64 + 4 + 3 * 2, size.Height );
+
+		control.Bar.BarStyle = BarStyle.MultiLine;
+		size = new SizeF( 1, 1 );
+		renderer.GetPreferredSize( control, ref size );
+		Assert.Equal( new SizeF( 10, 22 ), size );
+	}
+
+	[Fact]
+	public void MeasuresAgainAfterNewBounds()
+	{
+		control.Add( "New" );
+		BarItem hidden = control.Add( "Cut" );
+		hidden.Visible = false;
+		hidden.Image = new Bitmap( 1, 1 );
+		hidden.ImageSize = new Size( 64, 64 );
+		SingleLineBarRenderer renderer = LaidOut( 500, 60 );
+		float estimated = At( renderer, 0 ).Bounds.Y;
+
+		SizeF size = new SizeF( 1, 1 );
+		renderer.GetPreferredSize( control, ref size );
+		renderer.ComputeBarItemPositions( control );
+		Assert.Equal( 2 + ( size.Height - 4 - At( renderer, 0 ).Bounds.Height ) / 2, At( renderer, 0 ).Bounds.Y );
+
+		renderer.Bounds = renderer.Bounds;
+		renderer.ComputeBarItemPositions( control );
+		Assert.Equal( estimated, At( renderer, 0 ).Bounds.Y );
+	}
+
+	[Fact]
+	public void LetsSubclassesNarrowTheAreaAndFollowEachLayout()
+	{
+		control.Add( "New" );
+		control.Add( "Open" );
+		NarrowRenderer renderer = new NarrowRenderer( control );
+		renderer.Bounds = new RectangleF( 0, 0, 1000, 30 );
+		renderer.ComputeBarItemPositions( control );
+
+		renderer.Cut = 1000 - At( renderer, 0 ).Bounds.Right;
+		renderer.ComputeBarItemPositions( control );
+		Assert.True( At( renderer, 0 ).Visible );
+		Assert.Equal( new object[] { true, false }, renderer.Seen.ToArray() );
 	}
 }
