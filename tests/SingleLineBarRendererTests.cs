@@ -28,8 +28,8 @@ class TestControl : IBarControl, IGraphicsProvider
 /// </summary>
 class NarrowRenderer : SingleLineBarRenderer
 {
-	public float Cut;
-	public ArrayList Seen = new ArrayList();
+	public float cut;
+	public ArrayList seen = new ArrayList();
 
 	public NarrowRenderer( IBarControl parent ) : base( parent )
 	{
@@ -37,13 +37,13 @@ class NarrowRenderer : SingleLineBarRenderer
 
 	protected override RectangleF CorrectDisplayBounds( RectangleF bounds )
 	{
-		bounds.Width -= Cut;
+		bounds.Width -= cut;
 		return bounds;
 	}
 
 	public override void AfterComputeBarItemPositions( IGraphicsProvider gp )
 	{
-		Seen.Add( ( (IBarItemRenderer) BarItemRenderers[1] ).Visible );
+		seen.Add( ( (IBarItemRenderer) BarItemRenderers[1] ).Visible );
 	}
 }
 
@@ -199,9 +199,9 @@ public class SingleLineBarRendererTests
 		renderer.Bounds = new RectangleF( 0, 0, 1000, 30 );
 		renderer.ComputeBarItemPositions( control );
 
-		renderer.Cut = 1000 - At( renderer, 0 ).Bounds.Right;
+		renderer.cut = 1000 - At( renderer, 0 ).Bounds.Right;
 		renderer.ComputeBarItemPositions( control );
 		Assert.True( At( renderer, 0 ).Visible );
-		Assert.Equal( new object[] { true, false }, renderer.Seen.ToArray() );
+		Assert.Equal( new object[] { true, false }, renderer.seen.ToArray() );
 	}
 }
