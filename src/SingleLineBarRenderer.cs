@@ -205,12 +205,12 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
 					{
 						BarItem iberCommand = iber.BarItem;
 
-						bool when = false;
+						bool gapCounted = false;
 						// Count a gap for each group that starts after a visible item.
 						if( sinceSeparatorX && this.Bar.IsGroupBeginning( iberCommand ) )
 						{
 							nSeperations++;
-							when = true;
+							gapCounted = true;
 						}
 
 						if( !hasImages ) // GroupBars
@@ -265,7 +265,7 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
 							// Take back the gap if the group's first item is hidden and has a
 							// manager other than MainFrameBarManager, matching the spacing rule in
 							// ComputeBarItemPositions.
-							if( when
+							if( gapCounted
 								&& iber.BarItem.Manager != null
 								&& !(iber.BarItem.Manager is Syncfusion.Windows.Forms.Tools.XPMenus.MainFrameBarManager) )
 								nSeperations --;
