@@ -90,7 +90,7 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
                     {
 
 
-                        if (visible || (iber.BarItem.Manager == null) || iber.BarItem.Manager is Syncfusion.Windows.Forms.Tools.XPMenus.MainFrameBarManager)
+                        if (visible || (iber.BarItem.Manager == null) || iber.BarItem.Manager is MainFrameBarManager)
                         {
                             // When we encounter a new group, and the items so far have been draw,
                             // add extra spacing before this group.
@@ -267,7 +267,7 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
 							// ComputeBarItemPositions.
 							if( gapCounted
 								&& iber.BarItem.Manager != null
-								&& !(iber.BarItem.Manager is Syncfusion.Windows.Forms.Tools.XPMenus.MainFrameBarManager) )
+								&& !(iber.BarItem.Manager is MainFrameBarManager) )
 								nSeperations --;
 						}
 					}
