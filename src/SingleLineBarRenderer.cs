@@ -121,8 +121,7 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
 				
 				iber.Bounds = new RectangleF( iberx, ibery, iberxExt, iberyExt );
                 bool limitedRect = false;
-                RectangleF displayBounds = tdbounds;
-                displayBounds = CorrectDisplayBounds(displayBounds);
+                RectangleF displayBounds = CorrectDisplayBounds(tdbounds);
                 // An item that crosses the display bounds is hidden. limitedRect records that it
                 // was hidden only for lack of room.
                 if ((isRightToLeft && (iberx < displayBounds.Left)) || (iberx + iberxExt > displayBounds.Right))
