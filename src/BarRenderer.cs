@@ -42,11 +42,11 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
 		}
 
 		/// <summary>
-		/// False for an item that is not Visible and, when flag is true, for an item the bar hides.
+		/// False for an item that is not Visible and, when checkBarHidden is true, for an item the bar hides.
 		/// </summary>
-		protected bool ShouldDrawVisible( BarItem item, bool flag )
+		protected bool ShouldDrawVisible( BarItem item, bool checkBarHidden )
 		{
-			return item.Visible && !( flag && Bar.HiddenItems.Contains( item ) );
+			return item.Visible && !( checkBarHidden && Bar.HiddenItems.Contains( item ) );
 		}
 
 		public abstract void ComputeBarItemPositions( IGraphicsProvider gp );
